@@ -66,10 +66,9 @@ namespace RegistryWizard
                 {
                     object objectValue = RuntimeHelpers.GetObjectValue(key.GetValue(StringType.FromObject(mitem)));
                     object switchValue = objectValue;
-                    // The ObjTst comparisons are text comparisons with binary case, so "040c"
-                    // falls through to index 0, the same as an unknown code. The order of
-                    // ComboBox5's items must match indexes 1 to 10 here, and item 0 serves as the
-                    // fallback.
+                    // Codes with letters are compared ignoring case, as SetCB16 writes "041d" and
+                    // "081d". The order of ComboBox5's items must match indexes 1 to 11 here, as in
+                    // SetCB16, and item 0 serves as the fallback for an unknown code.
                     if (ObjectType.ObjTst(switchValue, "0809", false) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 1;
@@ -86,7 +85,7 @@ namespace RegistryWizard
                     {
                         this.ComboBox5.SelectedIndex = 4;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "040C", false) == 0)
+                    else if (ObjectType.ObjTst(switchValue, "040C", true) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 5;
                     }
@@ -94,30 +93,33 @@ namespace RegistryWizard
                     {
                         this.ComboBox5.SelectedIndex = 6;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "040A", false) == 0)
+                    else if (ObjectType.ObjTst(switchValue, "040A", true) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 7;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "081D", false) == 0)
+                    else if (ObjectType.ObjTst(switchValue, "041D", true) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 8;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "040B", false) == 0)
+                    else if (ObjectType.ObjTst(switchValue, "081D", true) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 9;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "0414", false) == 0)
+                    else if (ObjectType.ObjTst(switchValue, "040B", true) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 10;
+                    }
+                    else if (ObjectType.ObjTst(switchValue, "0414", false) == 0)
+                    {
+                        this.ComboBox5.SelectedIndex = 11;
                     }
                     else
                     {
                         this.ComboBox5.SelectedIndex = 0;
                     }
-                    // This compares the same value against the number 0. A non-numeric string such
-                    // as "040C" can make this test throw, which reaches the catch after ComboBox5
-                    // has already been set.
-                    if (ObjectType.ObjTst(objectValue, 0, false) == 0)
+                    // An absent value or 0 clears the box. Comparing with the string "0" keeps a
+                    // code with letters, such as "040C", from being converted to a number.
+                    if ((objectValue == null) || (ObjectType.ObjTst(objectValue, "0", false) == 0))
                     {
                         this.CheckBox16.Checked = false;
                     }
@@ -701,7 +703,8 @@ namespace RegistryWizard
         }
 
         /// <summary>
-        /// Same as getCB30, but for the connection chosen in ComboBox11 and CheckBox31.
+        /// Like getCB30, but for the connection chosen in ComboBox11 and CheckBox31, and it reads the
+        /// connection's "Enabled" value, which SetCB31 writes.
         /// </summary>
         public object getCB31(object mkey, object mitem)
         {
@@ -718,7 +721,7 @@ namespace RegistryWizard
                     }
                     else
                     {
-                        int num = IntegerType.FromObject(key.GetValue("AlwaysOn"));
+                        int num = IntegerType.FromObject(key.GetValue("Enabled"));
                         if (num == 1)
                         {
                             this.CheckBox31.Checked = true;
@@ -837,9 +840,7 @@ namespace RegistryWizard
                     else
                     {
                         key.SetValue("dot11SupportedRateMask", "1");
-                        // DeleteValue throws when the value is already absent, so unchecking twice
-                        // reports an error.
-                        key.DeleteValue("dot11SupportedRateMaskG");
+                        key.DeleteValue("dot11SupportedRateMaskG", false);
                     }
                 }
                 key.Close();
@@ -975,7 +976,7 @@ namespace RegistryWizard
                 {
                     if (this.CheckBox6.Checked)
                     {
-                        key.DeleteValue("AutoDomain");
+                        key.DeleteValue("AutoDomain", false);
                     }
                     else
                     {

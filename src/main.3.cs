@@ -252,7 +252,7 @@ namespace RegistryWizard
 					// The checked state writes Group = 2. The unchecked state removes Group and
 					// sets Hide = 1 instead.
 					if (CheckBox17.Checked == true) {oKey.SetValue("Group",valnew); }
-					else { oKey.DeleteValue("Group");
+					else { oKey.DeleteValue("Group", false);
 						oKey.SetValue("Hide", 1);}						
 				}
 				oKey.Close(); 

@@ -20,10 +20,8 @@ namespace RegistryWizard
 				Interaction.MsgBox("Warning, your device seems not to be a HTC Wizard. It identifies as: " + devino + "\r\nCompatability can not be guaranteed!", MsgBoxStyle.Critical, "Warning!");
 			}
 			MsgBoxResult answer = Interaction.MsgBox("This program makes changes to the registry. As a result your device might become unusable and requires a hard-reset! Continue?", MsgBoxStyle.Critical | MsgBoxStyle.OkCancel, "Warning!");
-			// Application.Exit does not return from this handler, so the remaining loading steps
-			// below still run after Cancel.
 			if ((answer == MsgBoxResult.Cancel))
-				Application.Exit();
+				Environment.Exit(0);
 			// GetAKU must run before GetCurrentSettings, because getCB13 reads Module1.AKU to
 			// decide whether to delete TBOpt.
 			GetAKU();
@@ -73,10 +71,10 @@ namespace RegistryWizard
 					// Characters 2-6 of the Aku string are kept as the build label shown in the
 					// message. Mid is 1-based, so the leading character is skipped.
 					object build = Strings.Mid(Conversions.ToString(o), 2, 5);
-					// Characters 2-4 are read as a number and divided by ten, so "X23..." becomes
-					// 23 and then 2.3. An empty or non-numeric value throws, which the catch
-					// reports as an undetermined version.
-					Module1.AKUversion =Conversions.ToDouble(Strings.Mid(Conversions.ToString(o),2,3))/10;
+					// Characters 2-4 are read as a number with "." as its decimal point, whatever the
+					// culture, so ".2.3.1" gives 2.3. An empty or non-numeric value throws, which the
+					// catch reports as an undetermined version.
+					Module1.AKUversion =Double.Parse(Strings.Mid(Conversions.ToString(o),2,3), System.Globalization.CultureInfo.InvariantCulture);
 					o = Strings.Mid(Conversions.ToString(o), 2, 1);
 					// Only the single digit at position 2 decides AKU2 versus AKU1. The comparison
 					// is made as an object against 2, so "2" and higher count as AKU2.
@@ -625,9 +623,6 @@ namespace RegistryWizard
 						{
 							ComboBox2.SelectedItem = "13";
 						}
-						// This overwrites the choice made above. Str adds a leading space for
-						// positive numbers, such as " 8", which will not match the list items.
-						ComboBox2.SelectedItem = Conversions.ToString(Microsoft.VisualBasic.Conversion.Str(mvar));
 					}
 				}
 				rkTest.Close();

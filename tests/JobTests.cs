@@ -16,7 +16,8 @@ namespace RegistryWizard.Tests
 		internal const string ConnectionsKey = @"HKEY_LOCAL_MACHINE\Comm\ConnMgr\Providers\{7C4B7A38-5FF7-4bc1-80F6-5DA7870BB1AA}\Connections";
 
 		/// <summary>
-		/// A Wizard with AKU 2.3, two input methods (Letters the default) and two enabled connections.
+		/// A Wizard with AKU 2.3, two input methods (Letters the default) and two enabled connections,
+		/// the first of them not always on.
 		/// </summary>
 		internal static string Wizard(string aku = ".2.3.1", string model = "WIZA200") =>
 			"[HKEY_CURRENT_USER\\System]\r\n\"ModelID\"=\"" + model + "\"\r\n" +
@@ -26,9 +27,8 @@ namespace RegistryWizard.Tests
 			"[HKEY_CLASSES_ROOT\\CLSID\\" + Letters + "]\r\n\"Default\"=\"Letter Recognizer\"\r\n" +
 			"[HKEY_CLASSES_ROOT\\CLSID\\" + Letters + "\\IsSIPInputMethod]\r\n" +
 			"[HKEY_CURRENT_USER\\ControlPanel\\Sip]\r\n\"DefaultIM\"=\"" + Letters + "\"\r\n" +
-			"[HKEY_LOCAL_MACHINE\\System\\GWE]\r\n\"cyHScr\"=dword:0000000d\r\n" +
-			"[" + ConnectionsKey + "\\Internet]\r\n\"Enabled\"=dword:00000001\r\n\"AlwaysOn\"=dword:00000001\r\n" +
-			"[" + ConnectionsKey + "\\MMS]\r\n\"Enabled\"=dword:00000001\r\n\"AlwaysOn\"=dword:00000000\r\n";
+			"[" + ConnectionsKey + "\\Internet]\r\n\"Enabled\"=dword:00000001\r\n\"AlwaysOn\"=dword:00000000\r\n" +
+			"[" + ConnectionsKey + "\\MMS]\r\n\"Enabled\"=dword:00000001\r\n\"AlwaysOn\"=dword:00000001\r\n";
 
 		[Fact]
 		public void StartShowsTheCurrentSettings()
@@ -44,7 +44,8 @@ namespace RegistryWizard.Tests
 				Assert.Equal(Letters, form.ComboBox8.SelectedValue);
 				Assert.Equal(new[] { "Internet", "MMS" }, form.ComboBox10.Items.Cast<SIPDesc>().Select(s => s.getName));
 				Assert.Equal(new[] { "Internet", "MMS" }, form.ComboBox11.Items.Cast<SIPDesc>().Select(s => s.getName));
-				Assert.True(form.CheckBox30.Checked);
+				Assert.False(form.CheckBox30.Checked);
+				Assert.True(form.CheckBox31.Checked);
 				Assert.True(form.CheckBox2.Checked);
 				Assert.Equal("16384", form.ComboBox1.SelectedItem);
 				Assert.Equal(3, form.ComboBox5.SelectedIndex);
@@ -78,7 +79,7 @@ namespace RegistryWizard.Tests
 					form.ComboBox5.SelectedIndex = 11;
 					form.CheckBox22.Checked = true;
 					form.ComboBox8.SelectedIndex = 0;
-					form.CheckBox30.Checked = false;
+					form.CheckBox30.Checked = true;
 					form.MenuItem2.PerformClick();
 					phone.Pump(() => form.IsDisposed);
 				});
@@ -94,7 +95,7 @@ namespace RegistryWizard.Tests
 			Assert.Contains("\"cyHScr\"=dword:0000000a", phone.Section(@"HKEY_LOCAL_MACHINE\System\GWE"));
 			Assert.Contains("\"Locale\"=\"0414\"", phone.Section(@"HKEY_CURRENT_USER\ControlPanel\Keybd"));
 			Assert.Contains("\"DefaultIM\"=\"" + Keyboard + "\"", phone.Section(@"HKEY_CURRENT_USER\ControlPanel\Sip"));
-			Assert.Contains("\"AlwaysOn\"=dword:00000000", phone.Section(ConnectionsKey + "\\Internet"));
+			Assert.Contains("\"AlwaysOn\"=dword:00000001", phone.Section(ConnectionsKey + "\\Internet"));
 		}
 
 		[Fact]
