@@ -1,5 +1,3 @@
-using System.Globalization;
-using System.Threading;
 using Xunit;
 
 namespace RegistryWizard.Tests
@@ -32,14 +30,13 @@ namespace RegistryWizard.Tests
 		}
 
 		[Theory]
-		[InlineData(".2.3.1", "", true)]
-		[InlineData(".2.0.0", "", false)]
-		public void TaskButtonSizeIsOffOnAku20(string aku, string culture, bool enabled)
+		[InlineData(".2.3.1", true)]
+		[InlineData(".2.0.0", false)]
+		public void TaskButtonSizeIsOffOnAku20(string aku, bool enabled)
 		{
 			Phone phone = new Phone(JobTests.Wizard(aku));
 			phone.Run(() =>
 			{
-				Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
 				main form = phone.Start();
 				Assert.Equal(enabled, form.CheckBox13.Enabled);
 				Assert.Equal(enabled, form.ComboBox4.Enabled);
