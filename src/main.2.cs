@@ -785,10 +785,6 @@ namespace RegistryWizard
         {
             string str = @"SYSTEM\GDI\GLYPHCACHE";
             string name = "limit";
-            // Conversion.Int truncates the combo text, so "4096.7" becomes "4096". The limit is
-            // stored as a string, not a DWORD; a non-numeric entry throws here, before the try
-            // block.
-            string str3 = StringType.FromObject(Conversion.Int(this.ComboBox1.Text));
             string str2 = StringType.FromInteger(0x2000);
             try
             {
@@ -797,6 +793,10 @@ namespace RegistryWizard
                 {
                     if (this.CheckBox2.Checked)
                     {
+                        // Conversion.Int truncates the combo text, so "4096.7" becomes "4096". The
+                        // limit is stored as a string, not a DWORD; an empty or non-numeric entry
+                        // throws here, and the catch reports it.
+                        string str3 = StringType.FromObject(Conversion.Int(this.ComboBox1.Text));
                         key.SetValue(name, str3);
                     }
                     else
@@ -936,12 +936,12 @@ namespace RegistryWizard
             {
                 if (this.CheckBox5.Checked)
                 {
-                    // Each CreateSubKey replaces key without closing the previous handle, so only
-                    // the last key is closed below.
                     key = Registry.LocalMachine.CreateSubKey(str);
                     key.SetValue(str5, value);
+                    key.Close();
                     key = Registry.LocalMachine.CreateSubKey(str2);
                     key.SetValue(str6, num2);
+                    key.Close();
                     key = Registry.LocalMachine.CreateSubKey(str3);
                     key.SetValue(name, value);
                 }
@@ -949,8 +949,10 @@ namespace RegistryWizard
                 {
                     key = Registry.LocalMachine.CreateSubKey(str);
                     key.SetValue(str5, 0);
+                    key.Close();
                     key = Registry.LocalMachine.CreateSubKey(str2);
                     key.SetValue(str6, 0);
+                    key.Close();
                     key = Registry.LocalMachine.CreateSubKey(str3);
                     key.SetValue(name, 0);
                 }

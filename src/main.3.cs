@@ -134,7 +134,6 @@ namespace RegistryWizard
 			string regkey = @"Software\Microsoft\Terminal Server Client\Default";
 			int valnew;
 
-			valnew = int.Parse(TextBox1.Text);
 			
 			try
 			{
@@ -144,6 +143,8 @@ namespace RegistryWizard
 				{ 
 					if (CheckBox14.Checked == true)
 					{
+						// An entry that is no number throws here, and the catch reports it.
+						valnew = int.Parse(TextBox1.Text);
 						oKey.SetValue("Server Port",valnew); 
 					}
 					else
@@ -739,6 +740,8 @@ namespace RegistryWizard
 			// The combo text names the connection subkey. CreateSubKey creates it if it does not
 			// already exist.
 			regkey = regkey + '\\' + ComboBox10.Text;
+			// With no connection in the list the path would be the Connections key itself.
+			if (ComboBox10.Text == "") { return;}
 
 			try
 			{
@@ -770,6 +773,7 @@ namespace RegistryWizard
 			// The same pattern applies here: the combo text picks the connection subkey whose
 			// Enabled value is written.
 			regkey = regkey + '\\' + ComboBox11.Text;
+			if (ComboBox11.Text == "") { return;}
 
 			try
 			{
@@ -909,7 +913,7 @@ namespace RegistryWizard
 					if (entryNames2[j] == "IsSIPInputMethod")
 					{
 						inhoud=entryNames[i];						
-						// The display name is the value named "Default" read by SIPname. It
+						// The display name is the class key's default value read by SIPname. It
 						// becomes an empty string when SIPname returns null.
 						inhoud=System.Convert.ToString(SIPname(aKeyname));						
 						nr.Add(entryNames[i]);
@@ -920,7 +924,9 @@ namespace RegistryWizard
 						Sips.Add(new SIPDesc(entryNames[i],inhoud));
 					}
 				}
+				bKey.Close();
 			}
+			aKey.Close();
 			// The members are set before DataSource, so the binding uses getName for display and
 			// getClsid for SelectedValue.
 			ComboBox8.ValueMember="getClsid";
@@ -1100,7 +1106,7 @@ namespace RegistryWizard
 				aKey=Registry.ClassesRoot.CreateSubKey(System.Convert.ToString(mKey));				
 				// The method returns null if the key cannot be opened or read. The message box is
 				// shown in that case.
-				bVal=aKey.GetValue("Default");
+				bVal=aKey.GetValue("");
 
 				result=bVal;
 

@@ -286,7 +286,7 @@ namespace RegistryWizard
 					{
 						CheckBox2.Checked = false;
 						ComboBox1.SelectedItem = "4096";
-						// This early return skips rkTest.Close for the 4096 case.
+						rkTest.Close();
 						return false;
 					}
 					else
@@ -339,9 +339,8 @@ namespace RegistryWizard
 				RegistryKey rkTest = Registry.LocalMachine.CreateSubKey(Conversions.ToString(mkey));
 				if(rkTest == null)
 				{
-					// CheckBox2 is unchecked here, not CheckBox4. When the value is neither 1 nor
-					// 0, CheckBox4 keeps its current state.
-					CheckBox2.Checked = false;
+					// When the value is neither 1 nor 0, CheckBox4 keeps its current state.
+					CheckBox4.Checked = false;
 				}
 				else
 				{
@@ -725,6 +724,7 @@ namespace RegistryWizard
 				{
 					// Passing false means no exception is thrown when TBOpt is already absent.
 					rkTest.DeleteValue(Conversions.ToString(mitem), false);
+					rkTest.Close();
 					return result;
 				}
 			}

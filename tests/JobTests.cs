@@ -22,9 +22,9 @@ namespace RegistryWizard.Tests
 		internal static string Wizard(string aku = ".2.3.1", string model = "WIZA200") =>
 			"[HKEY_CURRENT_USER\\System]\r\n\"ModelID\"=\"" + model + "\"\r\n" +
 			"[HKEY_LOCAL_MACHINE\\System\\Versions]\r\n\"Aku\"=\"" + aku + "\"\r\n" +
-			"[HKEY_CLASSES_ROOT\\CLSID\\" + Keyboard + "]\r\n\"Default\"=\"Keyboard\"\r\n" +
+			"[HKEY_CLASSES_ROOT\\CLSID\\" + Keyboard + "]\r\n@=\"Keyboard\"\r\n" +
 			"[HKEY_CLASSES_ROOT\\CLSID\\" + Keyboard + "\\IsSIPInputMethod]\r\n" +
-			"[HKEY_CLASSES_ROOT\\CLSID\\" + Letters + "]\r\n\"Default\"=\"Letter Recognizer\"\r\n" +
+			"[HKEY_CLASSES_ROOT\\CLSID\\" + Letters + "]\r\n@=\"Letter Recognizer\"\r\n" +
 			"[HKEY_CLASSES_ROOT\\CLSID\\" + Letters + "\\IsSIPInputMethod]\r\n" +
 			"[HKEY_CURRENT_USER\\ControlPanel\\Sip]\r\n\"DefaultIM\"=\"" + Letters + "\"\r\n" +
 			"[" + ConnectionsKey + "\\Internet]\r\n\"Enabled\"=dword:00000001\r\n\"AlwaysOn\"=dword:00000000\r\n" +
@@ -96,6 +96,23 @@ namespace RegistryWizard.Tests
 			Assert.Contains("\"Locale\"=\"0414\"", phone.Section(@"HKEY_CURRENT_USER\ControlPanel\Keybd"));
 			Assert.Contains("\"DefaultIM\"=\"" + Keyboard + "\"", phone.Section(@"HKEY_CURRENT_USER\ControlPanel\Sip"));
 			Assert.Contains("\"AlwaysOn\"=dword:00000001", phone.Section(ConnectionsKey + "\\Internet"));
+		}
+
+		[Fact]
+		public void ApplyReportsAnEntryThatIsNoNumberAndWritesTheRest()
+		{
+			Phone phone = new Phone(Wizard() + "[HKEY_LOCAL_MACHINE\\SYSTEM\\GDI\\GLYPHCACHE]\r\n\"limit\"=\"abc\"\r\n");
+			phone.Run(() =>
+			{
+				main form = phone.Start();
+				form.CheckBox14.Checked = true;
+				form.TextBox1.Text = "abc";
+				form.MenuItem2.PerformClick();
+				phone.Pump(() => form.IsDisposed);
+			});
+			Assert.Contains("Input string was not in a correct format.", phone.Boxes);
+			Assert.Contains("\"limit\"=\"8192\"", phone.Section(@"HKEY_LOCAL_MACHINE\SYSTEM\GDI\GLYPHCACHE"));
+			Assert.Contains("\"Hide\"=dword:00000001", phone.Section(@"HKEY_LOCAL_MACHINE\ControlPanel\GPS Settings"));
 		}
 
 		[Fact]
