@@ -37,12 +37,9 @@ namespace RegistryWizard
                 // appears after the check box has already been cleared.
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -130,12 +127,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj3;
         }
@@ -171,12 +165,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -231,12 +222,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -266,12 +254,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -300,12 +285,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -338,12 +320,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -381,12 +360,9 @@ namespace RegistryWizard
                 key2.Close();
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj4;
         }
@@ -419,12 +395,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -453,12 +426,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -499,12 +469,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -537,12 +504,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -571,12 +535,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -605,12 +566,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -646,12 +604,9 @@ namespace RegistryWizard
                     key.Close();
                 }
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
             return obj2;
         }
@@ -691,12 +646,9 @@ namespace RegistryWizard
                         key.Close();
                     }
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
-                    ProjectData.SetProjectError(exception1);
-                    Exception exception = exception1;
                     MessageBox.Show(exception.Message.ToString());
-                    ProjectData.ClearProjectError();
                 }
             }
             return obj2;
@@ -736,12 +688,9 @@ namespace RegistryWizard
                         key.Close();
                     }
                 }
-                catch (Exception exception1)
+                catch (Exception exception)
                 {
-                    ProjectData.SetProjectError(exception1);
-                    Exception exception = exception1;
                     MessageBox.Show(exception.Message.ToString());
-                    ProjectData.ClearProjectError();
                 }
             }
             return obj2;
@@ -772,12 +721,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
         }
 
@@ -806,12 +752,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
         }
 
@@ -845,12 +788,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
         }
 
@@ -880,12 +820,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
         }
 
@@ -958,12 +895,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
         }
 
@@ -987,12 +921,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
         }
 
@@ -1016,12 +947,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
         }
 
@@ -1048,12 +976,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
         }
 
@@ -1077,12 +1002,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
         }
 
@@ -1106,12 +1028,9 @@ namespace RegistryWizard
                 }
                 key.Close();
             }
-            catch (Exception exception1)
+            catch (Exception exception)
             {
-                ProjectData.SetProjectError(exception1);
-                Exception exception = exception1;
                 MessageBox.Show(exception.Message.ToString());
-                ProjectData.ClearProjectError();
             }
         }
     }
