@@ -1,7 +1,6 @@
 namespace RegistryWizard
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
@@ -61,52 +60,51 @@ namespace RegistryWizard
                 }
                 else
                 {
-                    object objectValue = RuntimeHelpers.GetObjectValue(key.GetValue(StringType.FromObject(mitem)));
-                    object switchValue = objectValue;
+                    object objectValue = key.GetValue(StringType.FromObject(mitem));
                     // Codes with letters are compared ignoring case, as SetCB16 writes "041d" and
                     // "081d". The order of ComboBox5's items must match indexes 1 to 11 here, as in
                     // SetCB16, and item 0 serves as the fallback for an unknown code.
-                    if (ObjectType.ObjTst(switchValue, "0809", false) == 0)
+                    if (ObjectType.ObjTst(objectValue, "0809", false) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 1;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "0409", false) == 0)
+                    else if (ObjectType.ObjTst(objectValue, "0409", false) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 2;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "0407", false) == 0)
+                    else if (ObjectType.ObjTst(objectValue, "0407", false) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 3;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "0419", false) == 0)
+                    else if (ObjectType.ObjTst(objectValue, "0419", false) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 4;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "040C", true) == 0)
+                    else if (ObjectType.ObjTst(objectValue, "040C", true) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 5;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "0410", false) == 0)
+                    else if (ObjectType.ObjTst(objectValue, "0410", false) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 6;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "040A", true) == 0)
+                    else if (ObjectType.ObjTst(objectValue, "040A", true) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 7;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "041D", true) == 0)
+                    else if (ObjectType.ObjTst(objectValue, "041D", true) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 8;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "081D", true) == 0)
+                    else if (ObjectType.ObjTst(objectValue, "081D", true) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 9;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "040B", true) == 0)
+                    else if (ObjectType.ObjTst(objectValue, "040B", true) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 10;
                     }
-                    else if (ObjectType.ObjTst(switchValue, "0414", false) == 0)
+                    else if (ObjectType.ObjTst(objectValue, "0414", false) == 0)
                     {
                         this.ComboBox5.SelectedIndex = 11;
                     }
@@ -150,11 +148,11 @@ namespace RegistryWizard
                 }
                 else
                 {
-                    object objectValue = RuntimeHelpers.GetObjectValue(key.GetValue(StringType.FromObject(mitem)));
+                    object objectValue = key.GetValue(StringType.FromObject(mitem));
                     // BitOrObj evaluates both operands, so ObjTst runs even when the value is
                     // null. The later test is only reached when the value equals 2, which makes
                     // the second branch always true.
-                    if (BooleanType.FromObject(ObjectType.BitOrObj((object) (objectValue == null), (object) (ObjectType.ObjTst(objectValue, 2, false) != 0))))
+                    if (BooleanType.FromObject(ObjectType.BitOrObj(objectValue == null, ObjectType.ObjTst(objectValue, 2, false) != 0)))
                     {
                         this.CheckBox17.Checked = false;
                     }
@@ -308,7 +306,7 @@ namespace RegistryWizard
                 }
                 else
                 {
-                    object objectValue = RuntimeHelpers.GetObjectValue(key.GetValue(StringType.FromObject(mitem)));
+                    object objectValue = key.GetValue(StringType.FromObject(mitem));
                     if (objectValue == null)
                     {
                         this.CheckBox21.Checked = true;
@@ -352,7 +350,7 @@ namespace RegistryWizard
                     // sImage holds the default value of the class key, but nothing in this method
                     // uses it afterwards.
                     string sImage = StringType.FromObject(key2.GetValue(""));
-                    this.ComboBox8.SelectedValue = RuntimeHelpers.GetObjectValue(key.GetValue(StringType.FromObject(mitem)));
+                    this.ComboBox8.SelectedValue = key.GetValue(StringType.FromObject(mitem));
                     this.ComboBox8.Refresh();
                 }
                 // key2 is still null when the first branch was taken, so this Close throws before
@@ -765,11 +763,6 @@ namespace RegistryWizard
         private void SetCB3()
         {
             string str = @"COMM\TNETWLN1\PARMS";
-            string name = "dot11SupportedRateMask";
-            string str4;
-            string str3 = StringType.FromInteger(1);
-            str4 = "dot11SupportedRateMaskG";
-            string str2 = StringType.FromInteger(8);
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(str);
@@ -912,11 +905,11 @@ namespace RegistryWizard
                 {
                     if (this.CheckBox6.Checked)
                     {
-                        key.DeleteValue("AutoDomain", false);
+                        key.DeleteValue(name, false);
                     }
                     else
                     {
-                        key.SetValue("AutoDomain", "@hotmail.com");
+                        key.SetValue(name, "@hotmail.com");
                     }
                 }
                 key.Close();
