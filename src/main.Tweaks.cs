@@ -14,7 +14,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB15(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 // CreateSubKey opens the key, or creates it if it is absent, so reading a setting
@@ -40,7 +40,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB16(object mkey, object mitem)
         {
-            object obj3 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.CurrentUser.CreateSubKey(StringType.FromObject(mkey));
@@ -129,7 +129,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj3;
+            return result;
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB17(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(StringType.FromObject(mkey));
@@ -167,7 +167,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB18(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(StringType.FromObject(mkey));
@@ -224,7 +224,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB19(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.CurrentUser.CreateSubKey(StringType.FromObject(mkey));
@@ -256,7 +256,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB20(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.CurrentUser.CreateSubKey(StringType.FromObject(mkey));
@@ -287,7 +287,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB21(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(StringType.FromObject(mkey));
@@ -322,7 +322,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB22(object mkey, object mitem)
         {
-            object obj4 = null;
+            object result = null;
             RegistryKey key2 = null;
             try
             {
@@ -345,8 +345,8 @@ namespace RegistryWizard
                 {
                     // The stored value is appended to "\CLSID\"; a missing value gives just
                     // "\CLSID\" and opens that key.
-                    object obj3 = ObjectType.StrCatObj(@"\CLSID\", key.GetValue(StringType.FromObject(mitem)));
-                    key2 = Registry.ClassesRoot.CreateSubKey(StringType.FromObject(obj3));
+                    object clsidPath = ObjectType.StrCatObj(@"\CLSID\", key.GetValue(StringType.FromObject(mitem)));
+                    key2 = Registry.ClassesRoot.CreateSubKey(StringType.FromObject(clsidPath));
                     // sImage holds the default value of the class key, but nothing in this method
                     // uses it afterwards.
                     string sImage = StringType.FromObject(key2.GetValue(""));
@@ -362,7 +362,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj4;
+            return result;
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB23(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(StringType.FromObject(mkey));
@@ -397,12 +397,12 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         public object getCB24(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(StringType.FromObject(mkey));
@@ -428,7 +428,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB25(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(StringType.FromObject(mkey));
@@ -471,7 +471,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -480,7 +480,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB26(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(StringType.FromObject(mkey));
@@ -506,12 +506,12 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         public object getCB27(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(StringType.FromObject(mkey));
@@ -537,12 +537,12 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         public object getCB28(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(StringType.FromObject(mkey));
@@ -568,7 +568,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -577,7 +577,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB29(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             try
             {
                 RegistryKey key = Registry.LocalMachine.OpenSubKey(StringType.FromObject(mkey));
@@ -606,7 +606,7 @@ namespace RegistryWizard
             {
                 MessageBox.Show(exception.Message.ToString());
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -616,7 +616,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB30(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             if (this.Connections)
             {
                 mkey = ObjectType.StrCatObj(ObjectType.StrCatObj(mkey, @"\"), this.ComboBox10.Text);
@@ -649,7 +649,7 @@ namespace RegistryWizard
                     MessageBox.Show(exception.Message.ToString());
                 }
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
@@ -658,7 +658,7 @@ namespace RegistryWizard
         /// </summary>
         public object getCB31(object mkey, object mitem)
         {
-            object obj2 = null;
+            object result = null;
             if (this.Connections)
             {
                 mkey = ObjectType.StrCatObj(ObjectType.StrCatObj(mkey, @"\"), this.ComboBox11.Text);
@@ -691,7 +691,7 @@ namespace RegistryWizard
                     MessageBox.Show(exception.Message.ToString());
                 }
             }
-            return obj2;
+            return result;
         }
 
         /// <summary>
