@@ -699,22 +699,22 @@ namespace RegistryWizard
         /// </summary>
         private void SetCB1()
         {
-            string str = @"SYSTEM\GWE\Menu";
+            string regkey = @"SYSTEM\GWE\Menu";
             string name = "AniType";
-            int value = 0;
-            int num2 = 6;
+            int checkedValue = 0;
+            int uncheckedValue = 6;
             try
             {
-                RegistryKey key = Registry.LocalMachine.CreateSubKey(str);
+                RegistryKey key = Registry.LocalMachine.CreateSubKey(regkey);
                 if (key != null)
                 {
                     if (this.CheckBox1.Checked)
                     {
-                        key.SetValue(name, value);
+                        key.SetValue(name, checkedValue);
                     }
                     else
                     {
-                        key.SetValue(name, num2);
+                        key.SetValue(name, uncheckedValue);
                     }
                 }
                 key.Close();
@@ -727,12 +727,12 @@ namespace RegistryWizard
 
         private void SetCB2()
         {
-            string str = @"SYSTEM\GDI\GLYPHCACHE";
+            string regkey = @"SYSTEM\GDI\GLYPHCACHE";
             string name = "limit";
-            string str2 = StringType.FromInteger(0x2000);
+            string defaultLimit = StringType.FromInteger(0x2000);
             try
             {
-                RegistryKey key = Registry.LocalMachine.CreateSubKey(str);
+                RegistryKey key = Registry.LocalMachine.CreateSubKey(regkey);
                 if (key != null)
                 {
                     if (this.CheckBox2.Checked)
@@ -740,12 +740,12 @@ namespace RegistryWizard
                         // Conversion.Int truncates the combo text, so "4096.7" becomes "4096". The
                         // limit is stored as a string, not a DWORD; an empty or non-numeric entry
                         // throws here, and the catch reports it.
-                        string str3 = StringType.FromObject(Conversion.Int(this.ComboBox1.Text));
-                        key.SetValue(name, str3);
+                        string limit = StringType.FromObject(Conversion.Int(this.ComboBox1.Text));
+                        key.SetValue(name, limit);
                     }
                     else
                     {
-                        key.SetValue(name, str2);
+                        key.SetValue(name, defaultLimit);
                     }
                 }
                 key.Close();
@@ -762,10 +762,10 @@ namespace RegistryWizard
         /// </summary>
         private void SetCB3()
         {
-            string str = @"COMM\TNETWLN1\PARMS";
+            string regkey = @"COMM\TNETWLN1\PARMS";
             try
             {
-                RegistryKey key = Registry.LocalMachine.CreateSubKey(str);
+                RegistryKey key = Registry.LocalMachine.CreateSubKey(regkey);
                 if (key != null)
                 {
                     if (this.CheckBox3.Checked)
@@ -793,22 +793,22 @@ namespace RegistryWizard
         /// </summary>
         private void SetCB4()
         {
-            string str = @"System\GDI\ClearTypeSettings";
+            string regkey = @"System\GDI\ClearTypeSettings";
             string name = "OffOnRotation";
-            string str2 = "0";
-            string str3 = "1";
+            string checkedValue = "0";
+            string uncheckedValue = "1";
             try
             {
-                RegistryKey key = Registry.LocalMachine.CreateSubKey(str);
+                RegistryKey key = Registry.LocalMachine.CreateSubKey(regkey);
                 if (key != null)
                 {
                     if (this.CheckBox4.Checked)
                     {
-                        key.SetValue(name, str2);
+                        key.SetValue(name, checkedValue);
                     }
                     else
                     {
-                        key.SetValue(name, str3);
+                        key.SetValue(name, uncheckedValue);
                     }
                 }
                 key.Close();
@@ -825,18 +825,17 @@ namespace RegistryWizard
         /// </summary>
         private void SetCB5()
         {
-            string str;
-            string str2;
-            string str3;
+            string regkey;
+            string filterKey;
             string name;
-            string str5;
-            string str6;
+            string cacheSizeName;
+            string enableCacheName;
             int value;
-            int num2;
+            int enabled;
             RegistryKey key;
             int selectedIndex = this.ComboBox6.SelectedIndex;
-            str = @"System\StorageManager\FATFS";
-            str5 = "CacheSize";
+            regkey = @"System\StorageManager\FATFS";
+            cacheSizeName = "CacheSize";
             // ComboBox6 indexes 0 to 2 map to 0x1000, 0x2000 and 0x4000. Any other index,
             // including -1, gives 0, which with the box checked still sets EnableCache to 1.
             switch (selectedIndex)
@@ -857,33 +856,32 @@ namespace RegistryWizard
                     value = 0;
                     break;
             }
-            str2 = @"System\StorageManager\FATFS";
-            str6 = "EnableCache";
-            num2 = 1;
-            str3 = @"System\StorageManager\Filters\fsreplxfilt";
+            enableCacheName = "EnableCache";
+            enabled = 1;
+            filterKey = @"System\StorageManager\Filters\fsreplxfilt";
             name = "ReplStoreCacheSize";
             try
             {
                 if (this.CheckBox5.Checked)
                 {
-                    key = Registry.LocalMachine.CreateSubKey(str);
-                    key.SetValue(str5, value);
+                    key = Registry.LocalMachine.CreateSubKey(regkey);
+                    key.SetValue(cacheSizeName, value);
                     key.Close();
-                    key = Registry.LocalMachine.CreateSubKey(str2);
-                    key.SetValue(str6, num2);
+                    key = Registry.LocalMachine.CreateSubKey(regkey);
+                    key.SetValue(enableCacheName, enabled);
                     key.Close();
-                    key = Registry.LocalMachine.CreateSubKey(str3);
+                    key = Registry.LocalMachine.CreateSubKey(filterKey);
                     key.SetValue(name, value);
                 }
                 else
                 {
-                    key = Registry.LocalMachine.CreateSubKey(str);
-                    key.SetValue(str5, 0);
+                    key = Registry.LocalMachine.CreateSubKey(regkey);
+                    key.SetValue(cacheSizeName, 0);
                     key.Close();
-                    key = Registry.LocalMachine.CreateSubKey(str2);
-                    key.SetValue(str6, 0);
+                    key = Registry.LocalMachine.CreateSubKey(regkey);
+                    key.SetValue(enableCacheName, 0);
                     key.Close();
-                    key = Registry.LocalMachine.CreateSubKey(str3);
+                    key = Registry.LocalMachine.CreateSubKey(filterKey);
                     key.SetValue(name, 0);
                 }
                 key.Close();
@@ -896,11 +894,11 @@ namespace RegistryWizard
 
         private void SetCB6()
         {
-            string str = @"Software\Microsoft\Pocket MSN";
+            string regkey = @"Software\Microsoft\Pocket MSN";
             string name = "AutoDomain";
             try
             {
-                RegistryKey key = Registry.LocalMachine.CreateSubKey(str);
+                RegistryKey key = Registry.LocalMachine.CreateSubKey(regkey);
                 if (key != null)
                 {
                     if (this.CheckBox6.Checked)
@@ -922,11 +920,11 @@ namespace RegistryWizard
 
         private void SetCB7()
         {
-            string str = @"ControlPanel\Keybd";
+            string regkey = @"ControlPanel\Keybd";
             string name = "EnableIndicator";
             try
             {
-                RegistryKey key = Registry.CurrentUser.CreateSubKey(str);
+                RegistryKey key = Registry.CurrentUser.CreateSubKey(regkey);
                 if (key != null)
                 {
                     if (this.CheckBox7.Checked)
@@ -951,11 +949,11 @@ namespace RegistryWizard
         /// </summary>
         private void SetCB8()
         {
-            string str = @"ControlPanel\Phone";
+            string regkey = @"ControlPanel\Phone";
             string name = "ShowSim";
             try
             {
-                RegistryKey key = Registry.CurrentUser.CreateSubKey(str);
+                RegistryKey key = Registry.CurrentUser.CreateSubKey(regkey);
                 if (key != null)
                 {
                     if (this.CheckBox8.Checked)
@@ -977,11 +975,11 @@ namespace RegistryWizard
 
         private void SetCB9()
         {
-            string str = @"Drivers\BuiltIn\RIL";
+            string regkey = @"Drivers\BuiltIn\RIL";
             string name = "EnableDifferGprsEdgeIcon";
             try
             {
-                RegistryKey key = Registry.LocalMachine.CreateSubKey(str);
+                RegistryKey key = Registry.LocalMachine.CreateSubKey(regkey);
                 if (key != null)
                 {
                     if (this.CheckBox9.Checked)
@@ -1003,11 +1001,11 @@ namespace RegistryWizard
 
         private void SetCB10()
         {
-            string str = @"Software\Microsoft\Inbox\Settings";
+            string regkey = @"Software\Microsoft\Inbox\Settings";
             string name = "SMSNoSentMsg";
             try
             {
-                RegistryKey key = Registry.LocalMachine.CreateSubKey(str);
+                RegistryKey key = Registry.LocalMachine.CreateSubKey(regkey);
                 if (key != null)
                 {
                     if (this.CheckBox10.Checked)
