@@ -339,11 +339,11 @@ namespace RegistryWizard
 				RegistryKey rkTest = Registry.LocalMachine.CreateSubKey(Conversions.ToString(mkey));
 				if(rkTest == null)
 				{
-					// When the value is neither 1 nor 0, CheckBox4 keeps its current state.
 					CheckBox4.Checked = false;
 				}
 				else
 				{
+					// When the value is neither 1 nor 0, CheckBox4 keeps its current state.
 					var etat = rkTest.GetValue(Conversions.ToString(mitem));
 					if (Operators.ConditionalCompareObjectEqual(etat, 1, TextCompare: false))
 						CheckBox4.Checked = false;
