@@ -5,7 +5,7 @@ namespace RegistryWizard.Tests
 	/// <summary>
 	/// Start and Apply on a plain phone registry leave the phone's settings as they were.
 	/// </summary>
-	public class SlipTests
+	public class SettingsTests
 	{
 		[Theory]
 		[InlineData("0414")]
