@@ -373,9 +373,9 @@ namespace RegistryWizard
 				else
 				{
 					var mvar1 = rkTest.GetValue(Conversions.ToString(mitem));
-					var cachesize = rkTest.GetValue(mvar2);
 					// The cache size is read from the fixed CacheSize value, not from mitem. The
 					// checkbox state is then decided by EnableCache at the end of this method.
+					var cachesize = rkTest.GetValue(mvar2);
 					if (Operators.ConditionalCompareObjectEqual(cachesize, 4096, TextCompare: false))
 					{
 						ComboBox6.SelectedIndex = 0;
